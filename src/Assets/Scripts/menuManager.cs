@@ -11,7 +11,7 @@ public class MenuManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        playButton.onClick.AddListener(we);
     }
 
     // Update is called once per frame
