@@ -8,33 +8,35 @@ public static class Program
     {
         Scenes.Load(0);
         Console.Write(Report());
-        for (string line; (line = Console.ReadLine()) != null;)
-        {
+        for (string line; (line = Console.ReadLine()) != null; Console.Write(Report()))
             Play(line);
-            Console.Write(Report());
-        }
     }
 
     public static void Play(string line)
     {
-        List<string> tokens = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
-        if (tokens.Count > 0 && int.TryParse(tokens[0], out int frames))
-            tokens.RemoveAt(0);
-        else
-            frames = 1;
-        foreach (string token in tokens.Where(t => !t.Contains('=')))
-            Input.pressed.Add(Enum.Parse<KeyCode>(token));
+        int frames = 1;
+        string click = null;
+        foreach (string token in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+        {
+            if (token.StartsWith("MouseX="))
+                Input.mouseX = float.Parse(token[7..], CultureInfo.InvariantCulture);
+            else if (token.StartsWith("Click="))
+                click = token[6..];
+            else if (int.TryParse(token, out int number))
+                frames = number;
+            else
+                Input.pressed.Add(Enum.Parse<KeyCode>(token));
+        }
         Input.held.UnionWith(Input.pressed);
-        Input.mouseX = float.Parse(tokens.Find(t => t.StartsWith("MouseX="))?[7..] ?? "0", CultureInfo.InvariantCulture);
         for (int i = 0; i < frames; i++)
         {
             PlayerLoop.Frame();
             Input.pressed.Clear();
         }
         Input.held.Clear();
-        string click = tokens.Find(t => t.StartsWith("Click="));
+        Input.mouseX = 0;
         if (click != null)
-            GameObject.Find(click[6..]).GetComponent<Button>().onClick.Invoke();
+            GameObject.Find(click).GetComponent<Button>().onClick.Invoke();
     }
 
     public static string Report() =>

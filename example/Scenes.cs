@@ -1,4 +1,4 @@
-// Stand-in for the Unity scene files: the menu and the level, built in code.
+// Stand-in for the Unity scene files.
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -22,47 +22,44 @@ public static class Scenes
         pauseMenu.SetActive(false);
         Set(Add<GameManager>("Game Manager"), "pauseMenuParent", pauseMenu);
         GameObject player = Add<Rigidbody>("Player").gameObject;
-        PlayerCam playerCam = Add<PlayerCam>("Player Camera", new Vector3(0, 2, -5));
-        Set(playerCam, "player", player);
-        Set(player.AddComponent<PlayerController>(), "jumpForce", 5f, "cameraFocus", playerCam.transform);
-        List<Camera> cameras = new() { playerCam.gameObject.AddComponent<Camera>() };
+        Camera playerCamera = Add<Camera>("Player Camera", new Vector3(0, 2, -5));
+        Set(playerCamera.gameObject.AddComponent<PlayerCam>(), "player", player);
+        Set(player.AddComponent<PlayerController>(), "jumpForce", 5f, "cameraFocus", playerCamera.transform);
+        List<Camera> cameras = new() { playerCamera };
         Set(sceneManager, "player", player, "cameras", cameras);
         sceneManager.spawnTrans = new();
 
         for (int i = 0; i < 2; i++)
         {
             Vector3 at = new Vector3(2 - 12 * i, 0, 6);
-            GameObject car = Add<Rigidbody>("Car " + i, at).gameObject;
-            car.GetComponent<Rigidbody>().mass = 1000;
-            CarController carController = car.AddComponent<CarController>();
-            carController.vehIndex = i;
+            Rigidbody car = Add<Rigidbody>("Car " + i, at);
+            car.mass = 1000;
             List<WheelCollider> wheels = new();
-            List<Transform> wheelMeshes = new();
+            List<Transform> meshes = new();
             for (int w = 0; w < 4; w++)
             {
-                Vector3 wheelAt = at + new Vector3(w % 2 * 2 - 1, 0.4f, w < 2 ? -1.5f : 1.5f);
-                wheels.Add(Add<WheelCollider>("Wheel", wheelAt, car));
-                wheelMeshes.Add(Add<Transform>("Wheel Mesh", wheelAt, car));
+                wheels.Add(Add<WheelCollider>("Wheel", at, car));
+                meshes.Add(Add<Transform>("Wheel Mesh", at, car));
             }
+            CarController carController = car.gameObject.AddComponent<CarController>();
+            carController.vehIndex = i;
             Set(carController, "horsePower", 1500f, "maxTurnAngle", 30f, "brakePower", 3000f,
-                "runinWheels", wheels.GetRange(0, 2), "turninWheels", wheels.GetRange(2, 2), "wheelTrans", wheelMeshes);
+                "runinWheels", wheels.GetRange(0, 2), "turninWheels", wheels.GetRange(2, 2), "wheelTrans", meshes);
             Collider trigger = Add<Collider>("Door", at, car);
             trigger.gameObject.tag = "Vehicle";
             trigger.isTrigger = true;
             trigger.radius = 3;
             sceneManager.spawnTrans.Add(Add<Transform>("Exit Point", at + new Vector3(-2, 1, 0), car));
-
-            Vector3 offset = new Vector3(0, 3, -8);
-            VehicleFollow follow = Add<VehicleFollow>("Car Camera " + i, at + offset);
-            Set(follow, "vehicle", car.transform, "offset", offset, "t", 0.1f);
-            cameras.Add(follow.gameObject.AddComponent<Camera>());
-            follow.gameObject.SetActive(false);
+            Camera carCamera = Add<Camera>("Car Camera " + i, at + new Vector3(0, 3, -8));
+            Set(carCamera.gameObject.AddComponent<VehicleFollow>(), "vehicle", car.transform, "offset", new Vector3(0, 3, -8), "t", 0.1f);
+            cameras.Add(carCamera);
+            carCamera.gameObject.SetActive(false);
         }
 
         Set(Add<rotate>("Marker", new Vector3(0, 3, 20)), "reff", player);
     }
 
-    static T Add<T>(string name, Vector3 position = default, GameObject parent = null) where T : Component, new()
+    static T Add<T>(string name, Vector3 position = default, Component parent = null) where T : Component, new()
     {
         GameObject made = new GameObject(name);
         made.transform.parent = parent?.transform;

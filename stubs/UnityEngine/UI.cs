@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the UI button and scene loading.
+// Stand-in for the Unity engine.
 namespace UnityEngine.UI
 {
     public class Button : Component
