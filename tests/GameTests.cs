@@ -38,10 +38,11 @@ public class GameTests
     [Fact]
     public void FInACarGetsOutAtTheExitPointUnlessUnderground()
     {
-        LinesShow(1, "^(?!.*Car Camera).*Player at <0.00, 1.00, 8.25>.*Player Camera", "80 W", "F", "50 W", "100 Space", "F");
+        LinesShow(1, "^(?!.*Car Camera).*Player at <0.00, 1.00, 8.25>.*Player Camera", "80 W", "F", "50 W", "100 Space", "F W D");
+        Shows("Car 0 at <2.00, 0.00, 8.31>", "50");
         Play("F");
         GameObject.Find("Exit Point").transform.position = default;
-        Shows("Player at <0.00, 1.00, 8.25>", "F");
+        Shows("Player at <0.00, 0.00, 8.25>", "F");
         Assert.Equal(-1, GameObject.Find("Scene Manager").GetComponent<SceneManagerD>().currActive);
     }
 }

@@ -60,6 +60,18 @@ public class CarController : MonoBehaviour
                 }
             }
         }
+        else
+        {
+            foreach (WheelCollider wheel in runinWheels)
+            {
+                wheel.motorTorque = 0;
+            }
+
+            foreach (WheelCollider steerWheel in turninWheels)
+            {
+                steerWheel.steerAngle = 0;
+            }
+        }
        
 
         if(vehicleRb.velocity.magnitude != 0)
