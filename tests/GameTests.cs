@@ -36,6 +36,14 @@ public class GameTests
     }
 
     [Fact]
+    public void FGetsInWhenThePlayerUpdatesFirst()
+    {
+        LinesShow(1, "");
+        GameObject.scene.Reverse();
+        Shows("^(?!.*Player).*Car Camera 0", "80 W", "F");
+    }
+
+    [Fact]
     public void FInACarGetsOutAtTheExitPointUnlessUnderground()
     {
         LinesShow(1, "^(?!.*Car Camera).*Player at <0.00, 1.00, 8.25>.*Player Camera", "80 W", "F", "50 W", "100 Space", "F W D");

@@ -181,6 +181,8 @@ public class Camera : Component { }
 
 public class SerializeField : Attribute { }
 
+public class DefaultExecutionOrder(int order) : Attribute { public int order = order; }
+
 public enum Space { World }
 
 public enum KeyCode { Space, Escape, F, LeftShift, LeftControl, W, A, S, D }
@@ -252,5 +254,6 @@ public static class PlayerLoop
         Pass("LateUpdate");
     }
 
-    static void Pass(string method) => GameObject.Active<MonoBehaviour>().ForEach(b => b.Call(method));
+    static void Pass(string method) =>
+        GameObject.Active<MonoBehaviour>().OrderBy(b => b.GetType().GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0).ToList().ForEach(b => b.Call(method));
 }
