@@ -11,7 +11,7 @@ public class MenuManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        playButton.onClick.AddListener(we);
+        playButton.onClick.AddListener(Play);
     }
 
     // Update is called once per frame
@@ -21,7 +21,7 @@ public class MenuManager : MonoBehaviour
     }
 
 
-    public void  we ()
+    public void Play()
     {
         SceneManager.LoadScene(1);
     }
